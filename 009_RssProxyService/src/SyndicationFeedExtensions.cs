@@ -1,0 +1,27 @@
+using System.IO;
+using System.ServiceModel.Syndication;
+using System.Xml;
+
+namespace RssProxyService
+{
+    public static class SyndicationFeedExtensions
+    {
+        /// <summary>
+        /// Parses a whole feed held in memory, such as the body returned by a string download.
+        /// </summary>
+        public static SyndicationFeed GetSyndicationFeed(this string rssString)
+        {
+            var feed = GetSyndicationFeed(new StringReader(rssString));
+            return feed;
+        }
+
+        public static SyndicationFeed GetSyndicationFeed(TextReader textReader)
+        {
+            // SyndicationFeed.Load reads both RSS and Atom, so callers need not know the format in
+            // advance.
+            var xmlReader = XmlReader.Create(textReader);
+            var feed = SyndicationFeed.Load(xmlReader);
+            return feed;
+        }
+    }
+}
