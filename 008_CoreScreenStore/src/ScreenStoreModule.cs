@@ -6,6 +6,8 @@ using Core.Infrastructure.EventArgs;
 using Core.Infrastructure.ScreenManager;
 using Core.Infrastructure.Settings;
 using Core.ScreenStore.ScreenFactory;
+using Core.ScreenStore.ViewModel;
+using Core.ScreenStore.ViewModelInterface;
 
 namespace Core.ScreenStore
 {
@@ -111,6 +113,8 @@ namespace Core.ScreenStore
             ScreenFactoryRegistry.Register(ScreenType.FilteredArticlesScreen, typeof(GenericScreenFactory<Screen.ArticlesScreen>));
             ScreenFactoryRegistry.Register(ScreenType.DetailScreen, typeof(GenericScreenFactory<Screen.ArticleDetailsScreen>));
             ScreenFactoryRegistry.Register(ScreenType.ThemeSelect, typeof(GenericScreenFactory<Screen.ThemeSelectScreen>));
+            ScreenFactoryRegistry.Register(ScreenType.WelcomeScreen, typeof(WelcomeScreenFactory));
+            ScreenFactoryRegistry.Register(ScreenType.ExitScreen, typeof(ExitScreenFactory));
         }
 
 
@@ -119,8 +123,9 @@ namespace Core.ScreenStore
         /// </summary>
         protected override void RegisterViewsAndServices()
         {
-
-
+            // WelcomeScreen and ExitScreen resolve their view models through these interfaces.
+            Container.RegisterType<IWelcomeViewModel, WelcomeViewModel>();
+            Container.RegisterType<IExitViewModel, ExitViewModel>();
         }
 
         #endregion

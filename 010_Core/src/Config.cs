@@ -54,6 +54,8 @@ namespace Core
 
 			grid.Children.Clear();
 			grid.Children.Add(ShellView);
+			// Builds the template now, so MainRegion exists before the first view is injected.
+			ShellView.ApplyTemplate();
 
 			return ShellView;
 		}
@@ -201,8 +203,8 @@ namespace Core
 	      // ShellView was set earlier by CreateShell; this runs after modules have loaded.
 	      ShellView.DataContext = shellViewModel; 
 	      var screenManager = container.Resolve<ScreenManager>();
-	      // Home is created at startup so the main region is not empty.
-	      screenManager.CreateScreenIfNeccessary(ScreenType.Home);
+	      // The start page's screen is created at startup; ScreenStoreModule.LoadStartPage shows it.
+	      screenManager.CreateScreenIfNeccessary(ScreenType.FilteredArticlesScreen);
     }
   }
 }

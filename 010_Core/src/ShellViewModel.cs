@@ -156,7 +156,7 @@ namespace Core
         {
             var args = new ScreenEventArgs
             {
-                ScreenType =  ScreenType.TagSuperSidebar,
+                ScreenType =  ScreenType.FilteredArticlesScreen,
                 RegionName = "MainRegion",
                 PerformAnimation = true,
                 NavigationArgs = tag

@@ -97,7 +97,7 @@ namespace Core.Infrastructure.AnimationService
             // Configure the animation to target the control's Opacity property.
             Storyboard.SetTarget(opacityAnimation, control);
             Storyboard.SetTargetProperty(opacityAnimation, 
-                new PropertyPath("(View.Opacity)"));
+                new PropertyPath("(UIElement.Opacity)"));
         }
 
         

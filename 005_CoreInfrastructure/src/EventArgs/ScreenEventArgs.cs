@@ -12,5 +12,11 @@ namespace Core.Infrastructure.EventArgs
         public string RegionName { get; set; }
 
         public bool PerformAnimation { get; set; }
+
+        /// <summary>
+        /// Handed to the shown screen's view model: null calls INavigable.OnNavigate(), any other
+        /// value INavigable&lt;T&gt;.OnNavigate(value) for T = the value's type.
+        /// </summary>
+        public object NavigationArgs { get; set; }
     }
 }

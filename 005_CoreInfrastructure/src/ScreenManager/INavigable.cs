@@ -3,7 +3,8 @@ using System.Windows.Controls;
 
 namespace Core.Infrastructure.ScreenManager {
     /// <summary>
-    /// Called by the hosting control once the view has loaded in it.
+    /// Called on a screen's view model once the ScreenManager has shown its view: OnNavigate() when
+    /// the ScreenEventArgs carry no NavigationArgs, INavigable&lt;Targs&gt;.OnNavigate(args) when they do.
     /// </summary>
     public interface INavigable {
         void OnNavigate();

@@ -7,7 +7,7 @@ namespace Core.Infrastructure.ScreenManager
     /// </summary>
     public interface IScreen
     {
-        UserControl View { get; set; }
+        Control View { get; set; }
         bool CanEnter();
         bool CanLeave();
         void CleanUp();

@@ -1,7 +1,8 @@
 /*
- * Shows and hides screens in named Prism regions in response to ScreenActivateEvent and
- * ScreenDeactivateEvent. Each screen is created once through the factory registry, cached by
- * ScreenType, and its View is added to and removed from regions as screens are shown and replaced.
+ * Shows and hides screens in named regions, through the IViewInjector, in response to
+ * ScreenActivateEvent and ScreenDeactivateEvent. Each screen is created once through the factory
+ * registry, cached by ScreenType, and its View is injected into and removed from regions as screens
+ * are shown and replaced; a shown screen's view model then gets the event's NavigationArgs.
  * A per-region record of the current screen decides what must leave before another is shown, and
  * the current screen's CanLeave can veto the switch. When an event asks for animation, removal
  * waits for the leave animation to finish, and showing runs an enter animation.
@@ -11,15 +12,13 @@ using System.Collections.Generic;
 using Core.Infrastructure.AnimationService;
 using Core.Infrastructure.EventArgs;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Composite.Regions;
+using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.Unity;
 
 namespace Core.Infrastructure.ScreenManager
 {
     public class ScreenManager
     {
-        private readonly IRegion _mainRegion;
-        private IRegion _targetRegion;
         /// <summary>
         /// Current screen per region name, seeded with MainRegion as Empty; other regions get an
         /// entry the first time ShowScreen puts a screen in them, and entries are overwritten but
@@ -32,7 +31,7 @@ namespace Core.Infrastructure.ScreenManager
 
         protected IUnityContainer Container { get; set; }
         protected IScreenFactoryRegistry ScreenFactoryRegistry { get; set; }
-        protected IRegionManager RegionManager { get; set; }
+        protected IViewInjector ViewInjector { get; set; }
         public IAnimationService AnimationService { get; set; }
         protected IEventAggregator EventAggregator { get; set; }
 
@@ -47,22 +46,31 @@ namespace Core.Infrastructure.ScreenManager
         public ScreenManager(IUnityContainer container,
                              IScreenFactoryRegistry screenFactoryRegistry, 
                              IEventAggregator eventAggregator,
-                             IRegionManager regionManager,
+                             IViewInjector viewInjector,
                              IAnimationService animationService)
         {
             Container = container;
             ScreenFactoryRegistry = screenFactoryRegistry;
             EventAggregator = eventAggregator;
-            RegionManager = regionManager;
+            ViewInjector = viewInjector;
             AnimationService = animationService;
             ScreenCollection = new Dictionary<ScreenType, IScreen>();
-            // MainRegion must already be registered with the region manager when this object is
-            // constructed, because it is looked up once here and kept.
-            _mainRegion = RegionManager.Regions["MainRegion"];
             SubscribeToEvents();
         }
 
         #endregion Public Constructors
+
+        /// <summary>
+        /// Creates and caches the screen without showing it; an unregistered type is ignored, as
+        /// ActivateScreen ignores it.
+        /// </summary>
+        public void CreateScreenIfNeccessary(ScreenType screenType)
+        {
+            if (ScreenFactoryRegistry.IsRegistered(screenType))
+            {
+                EnsureScreenExists(screenType);
+            }
+        }
 
         #region Private Methods
 
@@ -127,63 +135,26 @@ namespace Core.Infrastructure.ScreenManager
                                                                      System.Windows.Visibility.Visible;
                                                                  // The recorded screen may no longer be in the
                                                                  // region, for example after DeactivateScreen, which
-                                                                 // removes the view but keeps the record, so removal
-                                                                 // is guarded.
-                                                                 if (
-                                                                     RegionManager.Regions[
-                                                                         args.RegionName].
-                                                                         Views.Contains(
-                                                                             ScreenCollection[
-                                                                                 screenKey].
-                                                                                 View))
-                                                                 {
-                                                                     RegionManager.Regions[
-                                                                         args.RegionName]
-                                                                         .Deactivate
-                                                                         (ScreenCollection[
-                                                                             screenKey].View);
-                                                                     RegionManager.Regions[
-                                                                         args.RegionName]
-                                                                         .Remove(
-                                                                             ScreenCollection[
-                                                                                 screenKey].
-                                                                                 View);
-                                                                 }
+                                                                 // removes the view but keeps the record, so the
+                                                                 // injector removes it only if it should.
+                                                                 ViewInjector.RemoveAndDeactivateIfShould(
+                                                                     args.RegionName, ScreenCollection[screenKey].View);
 
                                                                  // Activating the screen that is already current also
                                                                  // works: its view is removed above, then the cached
                                                                  // screen is found here and its view is added again.
                                                                  EnsureScreenExists(args.ScreenType);
-                                                                 ShowScreen(args.ScreenType, args.RegionName, args.PerformAnimation);
+                                                                 ShowScreen(args.ScreenType, args.RegionName, args.PerformAnimation, args.NavigationArgs);
                                                              });
                     }
                     else
                     {
                         ScreenCollection[screenKey].View.Visibility =
                             System.Windows.Visibility.Visible;
-                        if (
-                            RegionManager.Regions[
-                                args.RegionName].
-                                Views.Contains(
-                                    ScreenCollection[
-                                        screenKey].
-                                        View))
-                        {
-                            RegionManager.Regions[
-                                args.RegionName]
-                                .Deactivate
-                                (ScreenCollection[
-                                    screenKey].View);
-                            RegionManager.Regions[
-                                args.RegionName]
-                                .Remove(
-                                    ScreenCollection[
-                                        screenKey].
-                                        View);
-                        }
+                        ViewInjector.RemoveAndDeactivateIfShould(args.RegionName, ScreenCollection[screenKey].View);
 
                         EnsureScreenExists(args.ScreenType);
-                        ShowScreen(args.ScreenType, args.RegionName, args.PerformAnimation);
+                        ShowScreen(args.ScreenType, args.RegionName, args.PerformAnimation, args.NavigationArgs);
                     }
                 }
                 else
@@ -196,7 +167,7 @@ namespace Core.Infrastructure.ScreenManager
                 // Creates the screen on first use; ShowScreen then adds its view to the requested
                 // region.
                 IScreen screen = EnsureScreenExists(args.ScreenType);
-                ShowScreen(args.ScreenType, args.RegionName, args.PerformAnimation);
+                ShowScreen(args.ScreenType, args.RegionName, args.PerformAnimation, args.NavigationArgs);
             }
         }
 
@@ -238,25 +209,15 @@ namespace Core.Infrastructure.ScreenManager
                                                              ScreenCollection[screenKey].View.Visibility =
                                                                  System.Windows.Visibility.Visible;
 
-                                                             RegionManager.Regions[
-                                                                 args.RegionName]
-                                                                 .Deactivate
-                                                                 (ScreenCollection[
-                                                                     screenKey].View);
-                                                             RegionManager.Regions[
-                                                                 args.RegionName]
-                                                                 .Remove(
-                                                                     ScreenCollection[
-                                                                         screenKey].
-                                                                         View);
+                                                             ViewInjector.RemoveAndDeactivateIfShould(
+                                                                 args.RegionName, ScreenCollection[screenKey].View);
                                                          });
                 }
                 else
                 {
                     // Without animation the view is deactivated and removed at once; the region's
                     // record still names this screen afterwards.
-                    RegionManager.Regions[args.RegionName].Deactivate(ScreenCollection[screenKey].View);
-                    RegionManager.Regions[args.RegionName].Remove(ScreenCollection[screenKey].View);
+                    ViewInjector.RemoveAndDeactivateIfShould(args.RegionName, ScreenCollection[screenKey].View);
                 }
             }
             else
@@ -296,9 +257,9 @@ namespace Core.Infrastructure.ScreenManager
 
         /// <summary>
         /// Does nothing unless the screen has already been created; callers run EnsureScreenExists
-        /// first.
+        /// first. Once the view is shown, its view model is navigated to with navigationArgs.
         /// </summary>
-        private void ShowScreen(ScreenType screenKey, string regionName, bool performAnimation)
+        private void ShowScreen(ScreenType screenKey, string regionName, bool performAnimation, object navigationArgs)
         {
             if (!ScreenCollection.ContainsKey(screenKey))
             {
@@ -307,25 +268,37 @@ namespace Core.Infrastructure.ScreenManager
 
 
             IScreen screen = ScreenCollection[screenKey];
-            // A null name or MainRegion uses the region cached at construction; any other name is
-            // looked up on every call and kept in _targetRegion.
-            if (regionName != null && regionName != "MainRegion")
-            {
-                _targetRegion = RegionManager.Regions[regionName];
-                _targetRegion.Add(screen.View);
-                _targetRegion.Activate(screen.View);
-                regionActiveScreen[regionName] = screenKey;
-            }
-            else
-            {
-                _mainRegion.Add(screen.View);
-                _mainRegion.Activate(screen.View);
-                regionActiveScreen["MainRegion"] = screenKey;
-            }
+            // A null name means MainRegion.
+            regionName = regionName ?? "MainRegion";
+            ViewInjector.InjectView(regionName, screen.View);
+            regionActiveScreen[regionName] = screenKey;
 
             // The enter animation runs after the view is already added and active, with no
             // completion work.
             if(performAnimation) AnimationService.EnterUIElementAnimation(screen.View, () => { });
+
+            Navigate(screen.View.DataContext, navigationArgs);
+        }
+
+        /// <summary>
+        /// Calls INavigable.OnNavigate() when navigationArgs is null, else
+        /// INavigable&lt;T&gt;.OnNavigate(navigationArgs) for T = its type; a view model that is
+        /// neither is left alone.
+        /// </summary>
+        private static void Navigate(object viewModel, object navigationArgs)
+        {
+            if (navigationArgs == null)
+            {
+                var navigable = viewModel as INavigable;
+                if (navigable != null) navigable.OnNavigate();
+                return;
+            }
+
+            var navigableType = typeof(INavigable<>).MakeGenericType(navigationArgs.GetType());
+            if (navigableType.IsInstanceOfType(viewModel))
+            {
+                navigableType.GetMethod("OnNavigate").Invoke(viewModel, new[] { navigationArgs });
+            }
         }
 
         #endregion

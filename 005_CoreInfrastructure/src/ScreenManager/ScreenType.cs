@@ -9,6 +9,9 @@ namespace Core.Infrastructure.ScreenManager
         WelcomeScreen,
         Authors,
         LoadingScreen,
-        ExitScreen
+        ExitScreen,
+        FilteredArticlesScreen,
+        DetailScreen,
+        ThemeSelect
     }
 }

@@ -1,5 +1,5 @@
-using System.ComponentModel;
 using Core.Infrastructure.AnimationService;
+using Core.Infrastructure.ModelBase;
 using Core.Infrastructure.Settings;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Commands;
@@ -8,10 +8,10 @@ using Microsoft.Practices.Unity;
 namespace Core.Infrastructure.ViewModelBase
 {
     /// <summary>
-    /// Base for view models: holds the shared services and requires load and unload commands plus
-    /// an active flag in each subclass.
+    /// Base for view models: holds the shared services and the load and unload commands, requires
+    /// an active flag in each subclass, and takes change notification from NotificationObject.
     /// </summary>
-    public abstract class ViewModelBase : INotifyPropertyChanged
+    public abstract class ViewModelBase : NotificationObject
     {
         private IEventAggregator eventAggregator;
         private IAnimationService animationService;
@@ -28,11 +28,11 @@ namespace Core.Infrastructure.ViewModelBase
             set { container = value; }
         }
 
-        public abstract DelegateCommand<object> Loaded { get; set; }
+        public virtual DelegateCommand<object> Loaded { get; set; }
 
-        public abstract DelegateCommand<object> Unloaded { get; set; }
+        public virtual DelegateCommand<object> Unloaded { get; set; }
 
-        protected abstract bool IsActive { get; set; }
+        public abstract bool IsActive { get; set; }
 
         /// <summary>
         /// The services are stored as given; null is not checked here.
@@ -45,27 +45,8 @@ namespace Core.Infrastructure.ViewModelBase
             Settings = settings;
         }
 
-        protected abstract void OnLoad(object obj);
+        public abstract void OnLoad(object obj);
 
-        protected abstract void OnUnload(object obj);
-
-
-
-
-        #region INotifyPropertyChangedImplementation
-
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        /// <summary>
-        /// The handler is copied to a local first so a subscriber removed between the null check
-        /// and the call cannot cause a null reference.
-        /// </summary>
-        protected void FirePropertyChanged(string propertyname)
-        {
-            PropertyChangedEventHandler handler = PropertyChanged;
-            if (handler != null) handler(this, new PropertyChangedEventArgs(propertyname));
-        }
-
-        #endregion // INotifyPropertyChangedImplementation
+        public abstract void OnUnload(object obj);
     }
 }

@@ -13,7 +13,7 @@ namespace Core.ScreenStore.Screen
     {
         private IExitViewModel _viewModel;
 
-        private UserControl _view;
+        private Control _view;
 
         public ExitScreen(IUnityContainer container)
             : base(container)
@@ -38,7 +38,7 @@ namespace Core.ScreenStore.Screen
             get { return (ExitView)this.View; }
         }
 
-        public override sealed UserControl View
+        public override sealed Control View
         {
             get
             {

@@ -13,7 +13,7 @@ namespace Core.ScreenStore.Screen
     {
         private IWelcomeViewModel _viewModel;
 
-        private UserControl _view;
+        private Control _view;
 
         public WelcomeScreen(IUnityContainer container)
             : base(container)
@@ -38,7 +38,7 @@ namespace Core.ScreenStore.Screen
             get { return (WelcomeView)this.View; }
         }
 
-        public override sealed UserControl View
+        public override sealed Control View
         {
             get
             {

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows;
 using Microsoft.Practices.Unity;
-using Core.Infrastructure.ViewBase;
 using Core.Infrastructure.Settings;
 using System.Windows.Media.Animation;
 using Core.Infrastructure.AnimationService;

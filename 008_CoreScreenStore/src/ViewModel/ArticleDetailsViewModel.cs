@@ -5,7 +5,6 @@ using Core.Infrastructure.AnimationService;
 using Microsoft.Practices.Unity;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using Core.Infrastructure.ScreenManager;
-using Core.Infrastructure.API_Observer;
 using Core.Infrastructure.EventArgs;
 using Api.ContentProvider;
 using Api.Model;

@@ -8,7 +8,6 @@ using Microsoft.Practices.Unity;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using Core.Infrastructure.EventArgs;
 using Core.Infrastructure.ScreenManager;
-using Core.Infrastructure.API_Observer;
 using Core.ProxyService;
 using Core.Model;
 using ThemeLoader;

@@ -57,7 +57,7 @@ namespace Core.ScreenStore.ViewModel
             }
         }
 
-        protected override bool IsActive
+        public override bool IsActive
         {
             get
             {
@@ -70,13 +70,13 @@ namespace Core.ScreenStore.ViewModel
             }
         }
 
-        protected override void OnUnload(object obj)
+        public override void OnUnload(object obj)
         {
             // Cleared on unload so the base class can tell this screen is no longer shown.
             this.IsActive = false;
         }
 
-        protected override void OnLoad(object obj)
+        public override void OnLoad(object obj)
         {
             this.IsActive = true;
         }
