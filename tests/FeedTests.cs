@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Threading.Tasks;
-using Api.Model;
 using Core;
 using Core.ProxyService;
 using RssProxyService;

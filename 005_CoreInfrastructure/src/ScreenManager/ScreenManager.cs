@@ -135,8 +135,8 @@ namespace Core.Infrastructure.ScreenManager
                                                                      System.Windows.Visibility.Visible;
                                                                  // The recorded screen may no longer be in the
                                                                  // region, for example after DeactivateScreen, which
-                                                                 // removes the view but keeps the record, so the
-                                                                 // injector removes it only if it should.
+                                                                 // removes the view but keeps the record; the
+                                                                 // injector's RemoveAndDeactivateIfShould copes with that.
                                                                  ViewInjector.RemoveAndDeactivateIfShould(
                                                                      args.RegionName, ScreenCollection[screenKey].View);
 
@@ -267,17 +267,18 @@ namespace Core.Infrastructure.ScreenManager
             }
 
 
-            IScreen screen = ScreenCollection[screenKey];
+            // Read once: a screen may restyle its view each time it hands it out.
+            var view = ScreenCollection[screenKey].View;
             // A null name means MainRegion.
             regionName = regionName ?? "MainRegion";
-            ViewInjector.InjectView(regionName, screen.View);
+            ViewInjector.InjectView(regionName, view);
             regionActiveScreen[regionName] = screenKey;
 
             // The enter animation runs after the view is already added and active, with no
             // completion work.
-            if(performAnimation) AnimationService.EnterUIElementAnimation(screen.View, () => { });
+            if(performAnimation) AnimationService.EnterUIElementAnimation(view, () => { });
 
-            Navigate(screen.View.DataContext, navigationArgs);
+            Navigate(view.DataContext, navigationArgs);
         }
 
         /// <summary>
