@@ -17,9 +17,10 @@ namespace Core.Infrastructure.CommandExtensions
 
             if (itemControl != null)
             {
-                // Only the first item is read; an empty Items collection makes this throw.
-                var grid = itemControl.Items[0] as Grid;
-                if (grid != null)
+                // Only the first item is read; with no items, or a Grid with no children, the
+                // parameter is left as it was.
+                var grid = itemControl.Items.Count > 0 ? itemControl.Items[0] as Grid : null;
+                if (grid != null && grid.Children.Count > 0)
                     CommandParameter = grid.Children[0];
             }
 

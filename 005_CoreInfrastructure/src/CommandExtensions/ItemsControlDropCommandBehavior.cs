@@ -18,10 +18,12 @@ namespace Core.Infrastructure.CommandExtensions
 
         void ItemsControlDrop(object sender, DragEventArgs e)
         {
-            // Expects item 0 to be a Grid with at least one child; that child is made fully opaque
+            // When item 0 is a Grid with at least one child, that child is made fully opaque
             // before the command runs.
-            UIElement element = ((sender as ItemsControl).Items[0] as Grid).Children[0];
-            element.Opacity = 1;
+            var items = (sender as ItemsControl).Items;
+            var grid = items.Count > 0 ? items[0] as Grid : null;
+            if (grid != null && grid.Children.Count > 0)
+                grid.Children[0].Opacity = 1;
             CommandParameter = e;
             ExecuteCommand();
         }
