@@ -27,7 +27,9 @@ namespace FeedReader.Tests
             "<feed xmlns=\"http://www.w3.org/2005/Atom\"><title>Photos</title><id>tag:photos</id><updated>2026-06-01T10:00:00Z</updated>" +
             "<entry><title>Sunset</title><id>tag:photo1</id><updated>2026-06-01T10:00:00Z</updated>" +
             "<link rel=\"alternate\" type=\"text/html\" href=\"http://photos.example/1\"/>" +
-            "<link rel=\"enclosure\" type=\"image/jpeg\" href=\"http://photos.example/1.jpg\"/></entry></feed>";
+            "<link rel=\"enclosure\" type=\"image/jpeg\" href=\"http://photos.example/1.jpg\"/></entry>" +
+            "<entry><title>Sketch</title><id>tag:photo2</id><updated>2026-06-01T10:00:00Z</updated>" +
+            "<link rel=\"alternate\" type=\"text/html\" href=\"http://photos.example/2\"/></entry></feed>";
 
         private readonly FeedServer server = new FeedServer(new Dictionary<string, string>
         {
@@ -69,9 +71,13 @@ namespace FeedReader.Tests
         [Fact]
         public async Task PhotoEntryBecomesArticleWithItsEnclosureImage()
         {
-            var article = Assert.Single((await Fetch(Feed("photos", new FlickerRssMapper()))).Result);
+            var articles = (await Fetch(Feed("photos", new FlickerRssMapper()))).Result.ToList();
 
-            Assert.Equal("Sunset", article.Title);
+            Assert.Equal(new[] { "Sunset", "Sketch" }, articles.Select(a => a.Title));
+            Assert.Empty(articles[1].Items);
+            Assert.Null(articles[1].MainImageUri);
+            var article = articles[0];
+
             var image = Assert.Single(article.Items);
             Assert.Equal("image", image.Type);
             Assert.Equal("http://photos.example/1.jpg", image.Value);

@@ -21,14 +21,14 @@ namespace RssProxyService
 
             var imageJpeg = new Item { Type = "image" };
             // The enclosure link is treated as the image source; other links on the entry are
-            // ignored.
+            // ignored, and an entry without one gets no image.
             var imageLink = syndicationItem.Links.Where(link => link.RelationshipType == "enclosure").FirstOrDefault();
-            imageJpeg.Value = imageLink.Uri.ToString();
+            imageJpeg.Value = imageLink != null ? imageLink.Uri.ToString() : null;
 
             // The same URI serves as the main image and as the single item, so both always agree.
             article.MainImageUri = imageJpeg.Value;
 
-            article.Items = new System.Collections.Generic.List<Item> { imageJpeg };
+            article.Items = imageLink != null ? new System.Collections.Generic.List<Item> { imageJpeg } : new System.Collections.Generic.List<Item>();
 
             return article;
         }
