@@ -141,9 +141,11 @@ namespace FeedReader.Tests
 
             var first = await Fetch(composite);
             var second = await Fetch(composite);
+            var overlapping = await Task.WhenAll(Fetch(composite), Fetch(composite));
 
             Assert.Single(first.Result);
             Assert.Single(second.Result);
+            Assert.All(overlapping, args => Assert.Single(args.Result));
         }
 
         [Fact]

@@ -31,15 +31,13 @@ namespace CompositeProxyService
             //http://msdn.microsoft.com/en-us/library/hh191443.aspx#BKMK_UIandAsynchronousProgrammingInSilverlight
             base.GetArticlesAsync(callback);
 
-            articles = new List<Article>();
-
-            // Reset per call so counts from an earlier request don't leak in.
-            requestCompleted = 0;
-            errorCount = 0;
+            // Each call counts and gathers in an instance of its own, so answers still due to an
+            // earlier call don't leak into this one.
+            var request = new CompositeProxyService(services.ToArray()) { articles = new List<Article>() };
 
             foreach (var service in services)
             {
-                SendRequestAsync(service, callback);
+                request.SendRequestAsync(service, callback);
             }
         }
 
