@@ -60,6 +60,10 @@ namespace ThemeLoader
               // caller.
               args = new ThemeDownloadedEventArgs(ex, false, downloadArgs.UserState, (ResourceDictionary) null);
             }
+            finally
+            {
+              downloadArgs.Result.Dispose();
+            }
           }
           loadFinishedHandler.Invoke(args);
         }));
@@ -76,7 +80,9 @@ namespace ThemeLoader
         StreamResourceInfo info = new StreamResourceInfo(zipStream, "application/zip");
         // Looks up the named entry inside the zip by its relative path in the package.
         StreamResourceInfo resourceStream = Application.GetResourceStream(info, new Uri(themeContentFileName, UriKind.Relative));
-        string end = new StreamReader(resourceStream.Stream).ReadToEnd();
+        string end;
+        using (StreamReader reader = new StreamReader(resourceStream.Stream))
+          end = reader.ReadToEnd();
         // Content that is not a ResourceDictionary yields null instead of an error.
         return XamlReader.Load(end) as ResourceDictionary;
       }
