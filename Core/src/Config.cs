@@ -119,8 +119,8 @@ namespace Core
 							var shellView = grid.Children[0] as ShellView;
 							shellView.MainRegion.Content = null;
 							
-							var cotrol = CreateAndSetRootVisual(container) as Control;
-							cotrol.DataContext = container.Resolve<IShellViewModel>();       
+							var control = CreateAndSetRootVisual(container) as Control;
+							control.DataContext = container.Resolve<IShellViewModel>();       
 						});
 
         // Resources are read lazily through the delegate, so the theme manager always sees the

@@ -4,17 +4,16 @@ using Microsoft.Practices.Composite.Presentation.Commands;
 namespace Core.Infrastructure.CommandExtensions
 {
     /// <summary>
-    /// Runs the bound command when the box becomes unchecked; the handler name reads Checked but it
-    /// is attached to Unchecked.
+    /// Runs the bound command when the box becomes unchecked.
     /// </summary>
     public class CheckBoxUncheckedCommandBehavior : CommandBehaviorBase<CheckBox>
     {
         public CheckBoxUncheckedCommandBehavior(CheckBox targetObject) : base(targetObject)
         {
-            targetObject.Unchecked += TargetObjectChecked;
+            targetObject.Unchecked += TargetObjectUnchecked;
         }
 
-        private void TargetObjectChecked(object sender, System.Windows.RoutedEventArgs e)
+        private void TargetObjectUnchecked(object sender, System.Windows.RoutedEventArgs e)
         {
             ExecuteCommand();
         }

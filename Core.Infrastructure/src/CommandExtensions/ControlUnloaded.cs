@@ -63,11 +63,11 @@ namespace Core.Infrastructure.CommandExtensions
         private static void OnSetCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             // Objects that are not Controls are skipped, so the property does nothing on them.
-            var userControl = dependencyObject as Control;
-            if (userControl != null)
+            var control = dependencyObject as Control;
+            if (control != null)
             {
                 // The behavior is reused per control, so repeated sets only swap the command.
-                ControlUnloadedCommandBehavior behavior = GetOrCreateBehavior(userControl);
+                ControlUnloadedCommandBehavior behavior = GetOrCreateBehavior(control);
                 behavior.Command = e.NewValue as ICommand;
             }
         }

@@ -64,12 +64,12 @@ namespace Core.Infrastructure.CommandExtensions
         {
             // Objects that are not ItemsControls are skipped, so the attached property has no
             // effect on them.
-            var userControl = dependencyObject as ItemsControl;
-            if (userControl != null)
+            var itemsControl = dependencyObject as ItemsControl;
+            if (itemsControl != null)
             {
                 // The behavior is made once per control and reused, so changing the command never
                 // adds a second DragEnter handler.
-                ItemsControlDragEnterCommandBehavior behavior = GetOrCreateBehavior(userControl);
+                ItemsControlDragEnterCommandBehavior behavior = GetOrCreateBehavior(itemsControl);
                 // A non-command value or null clears the command on the existing behavior.
                 behavior.Command = e.NewValue as ICommand;
             }

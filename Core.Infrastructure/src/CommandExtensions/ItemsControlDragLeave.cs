@@ -61,12 +61,12 @@ namespace Core.Infrastructure.CommandExtensions
         {
             // The callback runs for any object the property is set on; objects that are not
             // ItemsControls are skipped without error.
-            var userControl = dependencyObject as ItemsControl;
-            if ( userControl != null )
+            var itemsControl = dependencyObject as ItemsControl;
+            if ( itemsControl != null )
             {
                 // The behavior is created once per control and reused, so setting Command again
                 // swaps the command instead of hooking DragLeave a second time.
-                ItemsControlDragLeaveCommandBehavior behavior = GetOrCreateBehavior( userControl );
+                ItemsControlDragLeaveCommandBehavior behavior = GetOrCreateBehavior( itemsControl );
                 // A value that is not an ICommand, or null, leaves the behavior with a null
                 // command.
                 behavior.Command = e.NewValue as ICommand;

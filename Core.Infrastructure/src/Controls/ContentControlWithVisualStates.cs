@@ -46,8 +46,8 @@ namespace Core.Infrastructure.Controls {
             handler = (s, e) => {
 		// Only content implementing INavigable is notified; the generic INavigable<Targs> is not
 		// checked here.
-		var err = Content as Core.Infrastructure.ScreenManager.INavigable;
-		if (err != null) { err.OnNavigate(); }
+		var navigable = Content as Core.Infrastructure.ScreenManager.INavigable;
+		if (navigable != null) { navigable.OnNavigate(); }
                 Loaded -= handler;
             };
 

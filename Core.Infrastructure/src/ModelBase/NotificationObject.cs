@@ -11,9 +11,9 @@ namespace Core.Infrastructure.ModelBase {
         public void FirePropertyChanged(string propertyname) {
             // Copying to a local keeps a handler removed on another thread from leaving a null
             // between the check and the call.
-            var h = PropertyChanged;
-            if (h != null)
-                h(this, new PropertyChangedEventArgs(propertyname));
+            var handler = PropertyChanged;
+            if (handler != null)
+                handler(this, new PropertyChangedEventArgs(propertyname));
         }
 
         /// <summary>

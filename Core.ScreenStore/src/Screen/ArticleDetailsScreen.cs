@@ -18,7 +18,7 @@ namespace Core.ScreenStore.Screen
         /// Casts the base View to ArticleDetailsView, which is valid only because the constructor
         /// registers ArticleDetailsView.
         /// </summary>
-        protected ArticleDetailsView articleDetailsView
+        protected ArticleDetailsView ArticleDetailsView
         {
             get
             {

@@ -32,7 +32,7 @@ namespace Core.ScreenStore.Screen
             set { this._viewModel = value; }
         }
 
-        protected ExitView WelcomeView
+        protected ExitView ExitView
         {
             // Cast succeeds only while View holds an ExitView, as set in the constructor.
             get { return (ExitView)this.View; }

@@ -18,7 +18,7 @@ namespace Core.ScreenStore.Screen
         /// Casts the base View to ThemeSelectView, which is valid only because the constructor
         /// registers ThemeSelectView.
         /// </summary>
-        protected ThemeSelectView WelcomeView
+        protected ThemeSelectView ThemeSelectView
         {
             get
             {
