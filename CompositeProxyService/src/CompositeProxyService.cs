@@ -1,6 +1,4 @@
 using System.Linq;
-
-using Core.ProxyService;
 using System;
 using System.Collections.Generic;
 

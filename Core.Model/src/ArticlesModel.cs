@@ -41,14 +41,12 @@ namespace Core.Model
         void UpdateTags()
         {
             // Articles with null Tags are skipped so SelectMany does not throw.
-            var tags_ = articles.Where(article => article.Tags != null)
+            var allTags = articles.Where(article => article.Tags != null)
                 .SelectMany(article => article.Tags);
-            
-            var tagsList = tags_.ToList();
-            
+
             // Distinct uses Tag's own equality; without an override, only identical references
             // collapse.
-            tags = tagsList.Distinct().ToList();
+            tags = allTags.Distinct().ToList();
         }
 
         public IEnumerable<Tag> GetTags()

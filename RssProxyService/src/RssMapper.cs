@@ -32,9 +32,7 @@ namespace RssProxyService
                 article.PublishDate = syndicationItem.PublishDate.DateTime;
             }
 
-            var articleItems = GetArticleItems(syndicationItem);
-
-            article.Items = articleItems;
+            article.Items = GetArticleItems(syndicationItem);
 
             return article;
         }

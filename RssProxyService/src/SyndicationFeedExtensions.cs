@@ -11,17 +11,14 @@ namespace RssProxyService
         /// </summary>
         public static SyndicationFeed GetSyndicationFeed(this string rssString)
         {
-            var feed = GetSyndicationFeed(new StringReader(rssString));
-            return feed;
+            return GetSyndicationFeed(new StringReader(rssString));
         }
 
         public static SyndicationFeed GetSyndicationFeed(TextReader textReader)
         {
             // SyndicationFeed.Load reads both RSS and Atom, so callers need not know the format in
             // advance.
-            var xmlReader = XmlReader.Create(textReader);
-            var feed = SyndicationFeed.Load(xmlReader);
-            return feed;
+            return SyndicationFeed.Load(XmlReader.Create(textReader));
         }
     }
 }

@@ -21,12 +21,12 @@ namespace ThemeLoader
 
     public ResourceDictionary GetResourceDictionary()
     {
-      return this.resourceFactory.Invoke();
+      return this.resourceFactory();
     }
 
     public object GetResource(string key)
     {
-      return this.resourceFactory.Invoke()[(object) key];
+      return this.resourceFactory()[key];
     }
   }
 }

@@ -22,11 +22,11 @@ namespace ThemeLoader
       // Declared null first so the lambda can refer to itself and detach on its first run, leaving
       // the WebClient with no hold on the callback.
       OpenReadCompletedEventHandler handler = null;
-      handler = (OpenReadCompletedEventHandler) ((s, e) =>
+      handler = (s, e) =>
       {
         webclient.OpenReadCompleted -= handler;
-        loadFinishedHandler.Invoke(e);
-      });
+        loadFinishedHandler(e);
+      };
       webclient.OpenReadCompleted += handler;
       // The path is resolved against the application's own address, so a relative name points to a
       // location next to the application package.
@@ -37,36 +37,35 @@ namespace ThemeLoader
     {
       this.DownloadAsyncZippedStream(
         themeZipFilePath,
-        (Action<OpenReadCompletedEventArgs>)
-        (downloadArgs =>
+        downloadArgs =>
         {
           ThemeDownloadedEventArgs args;
           // A failed or cancelled download skips parsing and passes its error and flag on with no
           // theme.
           if (downloadArgs.Error != null || downloadArgs.Cancelled)
           {
-            args = new ThemeDownloadedEventArgs(downloadArgs.Error, downloadArgs.Cancelled, downloadArgs.UserState, (ResourceDictionary) null);
+            args = new ThemeDownloadedEventArgs(downloadArgs.Error, downloadArgs.Cancelled, downloadArgs.UserState, null);
           }
           else
           {
             try
             {
               ResourceDictionary themeFromZipStream = this.GetThemeFromZipStream(downloadArgs.Result, themeContentFileName);
-              args = new ThemeDownloadedEventArgs((Exception) null, false, downloadArgs.UserState, themeFromZipStream);
+              args = new ThemeDownloadedEventArgs(null, false, downloadArgs.UserState, themeFromZipStream);
             }
             catch (Exception ex)
             {
               // Parsing errors become the event's error, so reading Result rethrows them to the
               // caller.
-              args = new ThemeDownloadedEventArgs(ex, false, downloadArgs.UserState, (ResourceDictionary) null);
+              args = new ThemeDownloadedEventArgs(ex, false, downloadArgs.UserState, null);
             }
             finally
             {
               downloadArgs.Result.Dispose();
             }
           }
-          loadFinishedHandler.Invoke(args);
-        }));
+          loadFinishedHandler(args);
+        });
     }
 
     public ResourceDictionary GetThemeFromZipStream(Stream zipStream, string themeContentFileName)

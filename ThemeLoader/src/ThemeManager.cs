@@ -26,7 +26,7 @@ namespace ThemeLoader
       // Clearing drops every merged dictionary, including any added elsewhere, so the new theme
       // ends up the only one.
       mergedDictionaries.Clear();
-      if (this.previousTheme != (ResourceDictionary) null)
+      if (this.previousTheme != null)
         mergedDictionaries.Remove(this.previousTheme);
       mergedDictionaries.Add(theme);
       this.previousTheme = theme;
