@@ -8,6 +8,7 @@ using Core.Infrastructure.Settings;
 using Core.ScreenStore.ScreenFactory;
 using Core.ScreenStore.ViewModel;
 using Core.ScreenStore.ViewModelInterface;
+using Core.Infrastructure.Constants;
 
 namespace Core.ScreenStore
 {
@@ -94,7 +95,7 @@ namespace Core.ScreenStore
             ScreenEventArgs screenEventArgs = new ScreenEventArgs()
             {
                 ScreenType = ScreenType.FilteredArticlesScreen,
-                RegionName = "MainRegion",
+                RegionName = RegionConstants.RegionMainArea,
                 PerformAnimation = true,
 
             };

@@ -12,6 +12,7 @@ using Core.Infrastructure.ViewModelBase;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Commands;
 using Microsoft.Practices.Unity;
+using Core.Infrastructure.Constants;
 
 namespace Core
 {
@@ -124,7 +125,7 @@ namespace Core
             var args = new ScreenEventArgs
                            	{
                            		ScreenType = screen,
-                           		RegionName = "MainRegion",
+                           		RegionName = RegionConstants.RegionMainArea,
                            		PerformAnimation = true
                            	};
             // The shell never switches views itself; the screen manager listening to
@@ -157,7 +158,7 @@ namespace Core
             var args = new ScreenEventArgs
             {
                 ScreenType =  ScreenType.FilteredArticlesScreen,
-                RegionName = "MainRegion",
+                RegionName = RegionConstants.RegionMainArea,
                 PerformAnimation = true,
                 NavigationArgs = tag
             };            

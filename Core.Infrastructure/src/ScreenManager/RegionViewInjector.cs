@@ -1,5 +1,6 @@
 using Microsoft.Practices.Composite.Regions;
 using System.Windows.Controls;
+using Core.Infrastructure.Constants;
 
 namespace Core.Infrastructure.ScreenManager {
     public class RegionViewInjector : IViewInjector {
@@ -10,7 +11,7 @@ namespace Core.Infrastructure.ScreenManager {
 
         IRegion MainRegion {
             get {
-                return regionManager.Regions["MainRegion"];
+                return regionManager.Regions[RegionConstants.RegionMainArea];
             }
         }
 

@@ -14,6 +14,7 @@ using Core.Infrastructure.EventArgs;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.Unity;
+using Core.Infrastructure.Constants;
 
 namespace Core.Infrastructure.ScreenManager
 {
@@ -26,7 +27,7 @@ namespace Core.Infrastructure.ScreenManager
         /// </summary>
         IDictionary<string, ScreenType> regionActiveScreen = new Dictionary<string, ScreenType>
                                                                     {
-                                                                        {"MainRegion", ScreenType.Empty}
+                                                                        {RegionConstants.RegionMainArea, ScreenType.Empty}
                                                                     };
 
         protected IUnityContainer Container { get; set; }
@@ -270,7 +271,7 @@ namespace Core.Infrastructure.ScreenManager
             // Read once: a screen may restyle its view each time it hands it out.
             var view = ScreenCollection[screenKey].View;
             // A null name means MainRegion.
-            regionName = regionName ?? "MainRegion";
+            regionName = regionName ?? RegionConstants.RegionMainArea;
             ViewInjector.InjectView(regionName, view);
             regionActiveScreen[regionName] = screenKey;
 

@@ -9,6 +9,7 @@ using Core.Infrastructure.EventArgs;
 using Api.ContentProvider;
 using Api.Model;
 using ThemeLoader;
+using Core.Infrastructure.Constants;
 
 namespace Core.ScreenStore.ViewModel
 {
@@ -149,7 +150,7 @@ namespace Core.ScreenStore.ViewModel
             ScreenEventArgs screenEventArgs = new ScreenEventArgs()
             {
                 ScreenType = ScreenType.FilteredArticlesScreen,
-                RegionName = "MainRegion",
+                RegionName = RegionConstants.RegionMainArea,
                 PerformAnimation = true,
                 NavigationArgs = tag
             };

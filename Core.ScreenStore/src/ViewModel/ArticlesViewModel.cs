@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Api.Model;
 using Core.Model;
+using Core.Infrastructure.Constants;
 
 namespace Core.ScreenStore.ViewModel
 {
@@ -138,7 +139,7 @@ namespace Core.ScreenStore.ViewModel
             ScreenEventArgs screenEventArgs = new ScreenEventArgs()
             {
                 ScreenType = ScreenType.DetailScreen,
-                RegionName = "MainRegion",
+                RegionName = RegionConstants.RegionMainArea,
                 PerformAnimation = true,
                 NavigationArgs = article
             };
@@ -152,7 +153,7 @@ namespace Core.ScreenStore.ViewModel
             ScreenEventArgs screenEventArgs = new ScreenEventArgs()
             {
                 ScreenType = ScreenType.FilteredArticlesScreen,
-                RegionName = "MainRegion",
+                RegionName = RegionConstants.RegionMainArea,
                 PerformAnimation = true,
                 NavigationArgs = tag
             };
