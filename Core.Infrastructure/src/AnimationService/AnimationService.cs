@@ -47,24 +47,20 @@ namespace Core.Infrastructure.AnimationService
             // this must run after the caller has stored it.
             bool isEnteringAnimation = storyboard == EnterViewVisibilityStoryboard;
 
-            string animationType = isEnteringAnimation
-                                       ? "EnterViewVisibilityStoryboard"
-                                        : "LeaveViewVisibilityStoryboard";
-
             // Opacity is set to the starting value at once so the view does not flash at its old
             // opacity before the storyboard begins.
             control.Opacity = isEnteringAnimation ? 0 : 1;
 
-            var storyboardDurationInMilliseconds = TimeSpan.FromMilliseconds(500);
+            var storyboardDuration = TimeSpan.FromMilliseconds(500);
             
             // Both calls in this class pass false, so the opacity always runs between 0 and 1; the
             // reverse branch would use 1.0 to 0.5.
             if ( isReverse )
                 SetupOpacityAnimation( storyboard, isEnteringAnimation, control, 
-                                      storyboardDurationInMilliseconds, 1.0f, 0.5f );
+                                      storyboardDuration, 1.0f, 0.5f );
             else
                 SetupOpacityAnimation( storyboard, isEnteringAnimation, control, 
-                                       storyboardDurationInMilliseconds, 0.0f, 1.0f );
+                                       storyboardDuration, 0.0f, 1.0f );
 
             if (isEnteringAnimation)
             {
@@ -78,9 +74,9 @@ namespace Core.Infrastructure.AnimationService
             }
         }
 
-        private static void SetupOpacityAnimation(Storyboard storyboard, bool enterAnimation, UIElement control, TimeSpan transitionTo, double from, double to)
+        private static void SetupOpacityAnimation(Storyboard storyboard, bool enterAnimation, UIElement control, TimeSpan transitionDuration, double from, double to)
         {
-            Duration duration = new Duration(transitionTo);
+            Duration duration = new Duration(transitionDuration);
             // From and to are swapped for a leave, so from 0 and to 1 fade in as 0 to 1 when
             // entering and fade out as 1 to 0 when leaving.
             var animationStartAt = enterAnimation ? from : to;

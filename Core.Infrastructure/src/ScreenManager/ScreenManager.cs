@@ -167,7 +167,7 @@ namespace Core.Infrastructure.ScreenManager
             {
                 // Creates the screen on first use; ShowScreen then adds its view to the requested
                 // region.
-                IScreen screen = EnsureScreenExists(args.ScreenType);
+                EnsureScreenExists(args.ScreenType);
                 ShowScreen(args.ScreenType, args.RegionName, args.PerformAnimation, args.NavigationArgs);
             }
         }
